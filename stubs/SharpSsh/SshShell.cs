@@ -10,8 +10,8 @@ namespace Tamir.SharpSsh
 	public class SshShell
 	{
 		protected string m_host;
-		protected string m_user;
-		protected string m_password;
+		private string m_user;
+		private string m_password;
 		protected JSch m_jsch;
 		protected Session m_session;
 		private ShellStream m_shell;

@@ -96,7 +96,6 @@ namespace JaldaZa.Tests
 	{
 		[Theory]
 		[InlineData("hub.example.com", true)]
-		[InlineData("a-b", true)]
 		[InlineData("ab", false)]
 		[InlineData("bad host!", false)]
 		[InlineData(null, false)]

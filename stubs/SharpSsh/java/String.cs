@@ -5,7 +5,7 @@ namespace Tamir.SharpSsh.java
 	{
 		private readonly string m_value;
 
-		public String(string value)
+		private String(string value)
 		{
 			m_value = value;
 		}
@@ -18,11 +18,6 @@ namespace Tamir.SharpSsh.java
 		public static implicit operator string(String value)
 		{
 			return value.m_value;
-		}
-
-		public override string ToString()
-		{
-			return m_value;
 		}
 	}
 }
