@@ -265,6 +265,9 @@ namespace SMARTAgentGUI
                 {
                     this.SMARTAgentNotifyIcon.Icon = Resources.QuestionMark;
                     LogWriter.Instance.WriteEntry("Unable to communicate with JaldaZa SMART Agent service.  Restart the JaldaZa SMART Agent Service.", LogType.Error);
+                    DisableConfigurationGui();
+                    _remotingClient.Dispose();
+                    _remotingClient = null;
                     return;
                 }
 
@@ -291,16 +294,22 @@ namespace SMARTAgentGUI
             {
                 DisableConfigurationGui();
                 LogWriter.Instance.WriteEntry("Make sure the JaldaZa SMART Agent Service is running.", LogType.Error);
+                _remotingClient.Dispose();
+                _remotingClient = null;
             }
             catch (SocketException)
             {
                 DisableConfigurationGui();
                 LogWriter.Instance.WriteEntry("Make sure the JaldaZa SMART Agent Service is running.", LogType.Error);
+                _remotingClient.Dispose();
+                _remotingClient = null;
             }
             catch (RemotingException ex)
             {
                 DisableConfigurationGui();
                 LogWriter.Instance.WriteEntry("Unable to connect to remoting log: " + ex.Message, LogType.Error);
+                _remotingClient.Dispose();
+                _remotingClient = null;
             }
         }
 

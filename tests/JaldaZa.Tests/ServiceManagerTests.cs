@@ -81,6 +81,27 @@ namespace JaldaZa.Tests
 		}
 
 		[Fact]
+		public void Settings_are_read_once_a_running_service_answers_also_when_it_answers_late()
+		{
+			string service = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SMARTAgentService.exe");
+			File.WriteAllLines(Path.ChangeExtension(service, "settings"), new string[] { "ServerAddress=" + Hub.Host, "ServerPort=" + Hub.Port });
+			Directory.CreateDirectory(Path.GetDirectoryName(Registration));
+			File.WriteAllText(Registration, "sh -c \"sleep 3; exec mono '" + service + "'\"");
+			System.ServiceProcess.ServiceController controller = Get<System.ServiceProcess.ServiceController>("SmartServiceController");
+			controller.Start();
+			try
+			{
+				Assert.True(Hub.WaitUntil(() => Get<TextBox>("txtServerAddress").Text == Hub.Host));
+				Assert.Equal(Hub.Port.ToString(), Get<TextBox>("txtServerPort").Text);
+			}
+			finally
+			{
+				controller.Stop();
+				File.Delete(Registration);
+			}
+		}
+
+		[Fact]
 		public void Log_viewer_shows_the_entries_in_three_columns_and_Clear_Log_empties_it()
 		{
 			DataGridView grid = Get<DataGridView>("dgLogViewer");
