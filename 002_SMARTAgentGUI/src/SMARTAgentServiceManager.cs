@@ -164,7 +164,7 @@ namespace SMARTAgentGUI
                     {
                         case ServiceControllerStatus.Running:
                             _lblServiceStatus.Text = SmartServiceController.Status.ToString();
-                            toolStripStatus.Text = toolStripStatus.Text = "Connected to JaldaZa SMART Agent Service.";
+                            toolStripStatus.Text = "Connected to JaldaZa SMART Agent Service.";
                             btnServiceController.Enabled = true;
                             btnServiceController.Text = "Stop Service";
                             connected = true;
@@ -186,7 +186,7 @@ namespace SMARTAgentGUI
                         default:
                             _lblServiceStatus.Text = "Stopped";
                             SMARTAgentNotifyIcon.Icon = Resources.Cancel;
-                            toolStripStatus.Text = toolStripStatus.Text = "Disconnected.";
+                            toolStripStatus.Text = "Disconnected.";
                             _lblZ4HubStatus.Text = "Disconnected.";
                             btnServiceController.Enabled = true;
                             btnServiceController.Text = "Start Service";
@@ -324,7 +324,7 @@ namespace SMARTAgentGUI
             btnServiceController.Enabled = false;
             SmartServiceController.Refresh();
 
-            bool startService = btnServiceController.Text.Equals("Stop Service") ? false : true;
+            bool startService = !btnServiceController.Text.Equals("Stop Service");
             try
             {
                 switch (SmartServiceController.Status)
@@ -339,9 +339,7 @@ namespace SMARTAgentGUI
                                 _startForm.Status = ServiceControllerStatus.Running;
                                 _startForm.Show();
                                 _startForm.BringToFront();
-                                bool stopService = false;
-
-                                this.serverStartStopBackgroudWorker.RunWorkerAsync(stopService);
+                                this.serverStartStopBackgroudWorker.RunWorkerAsync(startService);
                             }
                         }
                         break;
@@ -353,9 +351,7 @@ namespace SMARTAgentGUI
                             _startForm.Status = ServiceControllerStatus.Stopped;
                             _startForm.Show();
                             _startForm.BringToFront();
-                            bool stopService = true;
-
-                            this.serverStartStopBackgroudWorker.RunWorkerAsync(stopService);
+                            this.serverStartStopBackgroudWorker.RunWorkerAsync(startService);
                         }
                         break;
                 }
@@ -455,7 +451,7 @@ namespace SMARTAgentGUI
                 case ServiceControllerStatus.Stopped:
                     _lblServiceStatus.Text = "Stopped";
                     SMARTAgentNotifyIcon.Icon = Resources.Cancel;
-                    toolStripStatus.Text = toolStripStatus.Text = "Disconnected.";
+                    toolStripStatus.Text = "Disconnected.";
                     _lblZ4HubStatus.Text = "Disconnected.";
                     btnServiceController.Enabled = true;
                     btnServiceController.Text = "Start Service";
